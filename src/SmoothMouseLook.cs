@@ -41,10 +41,8 @@ public class SmoothMouseLook : MonoBehaviour
 
     Vector2 EaseMouseDelta(Vector2 mouseDelta)
     {
-        // Both sensitivity factors scale both axes, so each axis is multiplied by the product of
-        // the two settings.
-        mouseDelta *= mouseSensitivity.x * smoothing.x * Time.deltaTime;
-        mouseDelta *= mouseSensitivity.y * smoothing.y * Time.deltaTime;
+        mouseDelta.x *= mouseSensitivity.x * smoothing.x * Time.deltaTime;
+        mouseDelta.y *= mouseSensitivity.y * smoothing.y * Time.deltaTime;
 
         // A smoothing of 1 passes the new delta straight through; larger values move only
         // 1/smoothing of the way each step, so zero smoothing divides by zero.
@@ -59,12 +57,10 @@ public class SmoothMouseLook : MonoBehaviour
         Vector2 mouseDelta = new Vector2(Input.GetAxisRaw("Mouse X"),
                                          Input.GetAxisRaw("Mouse Y"));
 
-        smoothedMouseDelta = EaseMouseDelta(mouseDelta);
-
-        // Negated after smoothing and stored back into smoothedMouseDelta, so the next step blends
-        // from the inverted value.
         if (InvertAxisY)
-            smoothedMouseDelta.y = smoothedMouseDelta.y * -1;
+            mouseDelta.y = mouseDelta.y * -1;
+
+        smoothedMouseDelta = EaseMouseDelta(mouseDelta);
 
         yaw   += smoothedMouseDelta.x;
         pitch += smoothedMouseDelta.y;
@@ -72,9 +68,7 @@ public class SmoothMouseLook : MonoBehaviour
         // Only pitch is clamped; yaw grows without limit.
         pitch = Mathf.Clamp(pitch, headLowerAngleLimit, headUpperAngleLimit);
 
-        // Yaw is offset by 90 degrees, so the body starts turned a quarter turn from its start
-        // orientation.
-        Quaternion yRotation = Quaternion.AngleAxis(yaw + 90, Vector3.up);
+        Quaternion yRotation = Quaternion.AngleAxis(yaw, Vector3.up);
         Quaternion xRotation = Quaternion.AngleAxis(pitch, Vector3.right);
 
         // Yaw turns the body and pitch only the head camera, so looking up or down never tilts the
