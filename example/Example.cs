@@ -35,11 +35,11 @@ public class Example
     {
         int space = line.LastIndexOf(' ');
         string name = line.Substring(0, space), value = line.Substring(space + 1);
-        if (name == "step")
+        if (name == "step" || name == "frame")
         {
             Vector3 forward = new Vector3(0, 0, 1);
             for (int i = int.Parse(value); i > 0; i--)
-                player.SendMessage("FixedUpdate");
+                player.SendMessage(name == "step" ? "FixedUpdate" : "Update");
             Console.WriteLine("position {0} body {1} head {2}", player.transform.position,
                 player.transform.TransformDirection(forward), head.transform.TransformDirection(forward));
         }

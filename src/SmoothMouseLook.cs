@@ -52,7 +52,7 @@ public class SmoothMouseLook : MonoBehaviour
         return smoothedMouseDelta;   
     }
 
-    void FixedUpdate()
+    void Update()
     {     
         Vector2 mouseDelta = new Vector2(Input.GetAxisRaw("Mouse X"),
                                          Input.GetAxisRaw("Mouse Y"));

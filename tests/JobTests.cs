@@ -24,7 +24,7 @@ public class JobTests
     [Fact]
     public void WalkMovesTheWayTheBodyFacesAtMoveSpeed()
     {
-        Example example = Start("Mouse X 1", "step 10", "Mouse X 0", "step 40", "Vertical 1", "Horizontal 1");
+        Example example = Start("Mouse X 1", "frame 10", "step 1", "Vertical 1", "Horizontal 1");
         Transform body = example.player.transform;
         Vector3 start = body.position;
         example.Run("step 50");
@@ -45,25 +45,25 @@ public class JobTests
     [Fact]
     public void LookLocksCursorTurnsBodyAndTiltsOnlyTheHeadWithinItsLimit()
     {
-        Example example = Start("step 1");
+        Example example = Start("frame 1");
         Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
         Assert.False(Cursor.visible);
         Near(forward, Facing(example.player));
 
         example.Run("Mouse Y 1");
-        example.Run("step 100");
+        example.Run("frame 100");
         Near(forward, Facing(example.player));
         Assert.Equal(Math.Sin(80 * Math.PI / 180), Facing(example.head).y, 0.0001);
 
         example.Run("Mouse X 1");
-        example.Run("step 5");
+        example.Run("frame 5");
         Assert.True(Facing(example.player).x > 0.1);
     }
 
     [Fact]
     public void EasingTurnsAndTiltsInTheRatioOfTheSensitivities()
     {
-        Example example = Start("Mouse X 1", "Mouse Y 1", "step 10");
+        Example example = Start("Mouse X 1", "Mouse Y 1", "frame 10");
         Vector3 body = Facing(example.player);
         Assert.Equal(70.0 / 60, Math.Atan2(body.x, body.z) / Math.Asin(Facing(example.head).y), 0.001);
     }
