@@ -26,17 +26,17 @@ public class Movement : MonoBehaviour {
 
 	void FixedUpdate()
 	{
-        Vector3 oldDirection = new Vector3(Input.GetAxis("Horizontal"), 0.0f, Input.GetAxis("Vertical"));
+        Vector3 inputDirection = new Vector3(Input.GetAxis("Horizontal"), 0.0f, Input.GetAxis("Vertical"));
 
-		  oldDirection *= moveSpeed;
+		  inputDirection *= moveSpeed;
 
-		  oldDirection = transform.TransformDirection(oldDirection);
+		  inputDirection = transform.TransformDirection(inputDirection);
 
 
 
 		if(controller.isGrounded)
 		{
-			moveDirection = oldDirection;
+			moveDirection = inputDirection;
 
 			if(allowJump && Input.GetButton("Jump"))
 			{
@@ -53,11 +53,11 @@ public class Movement : MonoBehaviour {
 		{
                                 // Keeps the current vertical speed so air steering only blends
                                 // horizontal motion and gravity keeps accumulating.
-                                oldDirection.y = moveDirection.y;
+                                inputDirection.y = moveDirection.y;
 
                     // Blend factor airControl times deltaTime; at 5 and a 0.02 step, 10% of the
                     // gap to the input direction closes each step.
-                    moveDirection = Vector3.Lerp(moveDirection, oldDirection, airControl * Time.deltaTime);
+                    moveDirection = Vector3.Lerp(moveDirection, inputDirection, airControl * Time.deltaTime);
 		}
 
 		// Applied even when grounded so the controller keeps pressing down and isGrounded stays
